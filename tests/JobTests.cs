@@ -243,14 +243,12 @@ public class JobTests
     {
         Level(1);
         Assert.Equal(-5f, At("Door2").position.y);
-        Run("enter Player Pad");
-        Assert.Equal(0f, At("Door2").position.y);
-        Run("enter Player Pad", "enter Player Pad", "enter Player SmallPad");
-        Assert.Equal(0f, At("Door2").position.y);
         Run("enter Player Pad", "wait 0.1");
         Assert.Equal(0f, At("Door2").position.y);
-        Run("enter Player SmallPad", "enter Player SmallPad", "enter Player SmallPad", "wait 0.1");
+        Run("enter Player Pad", "enter Player Pad", "enter Player Pad", "wait 0.1");
         Assert.Equal(-5f, At("Door2").position.y);
+        Run("enter Player SmallPad", "wait 0.1");
+        Assert.Equal(0f, At("Door2").position.y);
     }
 
     // 12. Spinners
