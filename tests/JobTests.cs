@@ -214,10 +214,10 @@ public class JobTests
     public void PlatesHoldWhilePressedAndGateFollows()
     {
         Level(1);
-        Run("stay Boxx Plate", "stay Player Downplate", "wait 0.1");
+        Run("stay Boxx Plate", "stay Player Downplate");
         Assert.Equal(-0.065f, At("Plate").position.y);
         Assert.Equal(-5f, At("Gate").position.y);
-        Run("exit Boxx Plate", "exit Player Downplate", "wait 0.1");
+        Run("exit Boxx Plate", "exit Player Downplate");
         Assert.Equal(0.06f, At("Plate").position.y);
         Assert.Equal(0f, At("Gate").position.y);
         Assert.Equal(-0.065f, At("Downplate").position.y);
@@ -243,11 +243,11 @@ public class JobTests
     {
         Level(1);
         Assert.Equal(-5f, At("Door2").position.y);
-        Run("enter Player Pad", "wait 0.1");
+        Run("enter Player Pad");
         Assert.Equal(0f, At("Door2").position.y);
-        Run("enter Player Pad", "enter Player Pad", "enter Player Pad", "wait 0.1");
+        Run("enter Player Pad", "enter Player Pad", "enter Player Pad");
         Assert.Equal(-5f, At("Door2").position.y);
-        Run("enter Player SmallPad", "wait 0.1");
+        Run("enter Player SmallPad");
         Assert.Equal(0f, At("Door2").position.y);
     }
 
