@@ -20,8 +20,6 @@ public static class Game
     /// <summary>Loads scene 0 and runs a frame; returns what that printed.</summary>
     public static string Start()
     {
-        Screen.width = 1024;
-        Screen.height = 768;
         Engine.Start(Build);
         return Frames(1);
     }

@@ -59,7 +59,8 @@ namespace UnityEngine
         public static int Frame(float seconds)
         {
             frameSeconds = seconds;
-            foreach (MonoBehaviour script in Scripts().Where(s => !s.started))
+            List<MonoBehaviour> scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            foreach (MonoBehaviour script in scripts.Where(s => !s.started))
             {
                 script.started = true;
                 Send(script, "Start");
@@ -68,13 +69,13 @@ namespace UnityEngine
             if (Time.timeScale != 0)
                 contacts.ForEach(c => c());
             contacts.Clear();
-            Scripts().ForEach(s => Send(s, "Update"));
+            scripts.ForEach(s => Send(s, "Update"));
             // OnGUI runs twice, as for an input event and then a repaint: the first takes the
             // click, the second is what the frame drew.
-            Scripts().ForEach(s => Send(s, "OnGUI"));
+            scripts.ForEach(s => Send(s, "OnGUI"));
             click = null;
             drawn.Clear();
-            Scripts().ForEach(s => Send(s, "OnGUI"));
+            scripts.ForEach(s => Send(s, "OnGUI"));
             keyUp = null;
             destroyed.ForEach(o => objects.Remove(o as GameObject));
             destroyed.Clear();
@@ -92,8 +93,6 @@ namespace UnityEngine
             Application.loadedLevel = level;
             buildScene(level);
         }
-
-        static List<MonoBehaviour> Scripts() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         static void Send(GameObject target, string message, object argument) =>
             target.components.OfType<MonoBehaviour>().ToList().ForEach(s => Send(s, message, argument));
