@@ -33,6 +33,8 @@ public class Menu : MonoBehaviour {
     public int crys1;
     public int crys2;
     public int crys3;
+    public int crys4;
+    public int crys5;
     public int allcrys;
 
     void Update()
@@ -62,7 +64,9 @@ public class Menu : MonoBehaviour {
         crys1 = PlayerPrefs.GetInt ("crys1");
         crys2 = PlayerPrefs.GetInt ("crys2");
         crys3 = PlayerPrefs.GetInt ("crys3");
-        allcrys = crys1 + crys2 + crys3;
+        crys4 = PlayerPrefs.GetInt ("crys4");
+        crys5 = PlayerPrefs.GetInt ("crys5");
+        allcrys = crys1 + crys2 + crys3 + crys4 + crys5;
 
         // Price is 50 times maxlife squared, so maxlife 2 costs 200 and maxlife 3 costs 450, while
         // 0 costs a flat 50.

@@ -8,8 +8,8 @@ public class OpenDoor : MonoBehaviour {
 	void Update () {
 		// Rounding allows for float drift in the Euler angles, and the object drops to -5 only
 		// when both angles are 0.
-		if (Mathf.RoundToInt (ob1.transform.localRotation.eulerAngles.y) == 0) {
-			if (Mathf.RoundToInt (ob2.transform.localRotation.eulerAngles.y) == 0) {
+		if (Mathf.RoundToInt (ob1.transform.localRotation.eulerAngles.y) % 360 == 0) {
+			if (Mathf.RoundToInt (ob2.transform.localRotation.eulerAngles.y) % 360 == 0) {
 				int r = -5;
 				Vector3 up = gameObject.transform.localPosition;
                 up.y = r;

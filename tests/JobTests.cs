@@ -39,7 +39,7 @@ public class JobTests
     [Fact]
     public void MainMenuShowsSavedCountsAndSwitchesPanels()
     {
-        Assert.Contains("Coins: 7 | Crystals: 2 | [Start game] | [Upgrades] | [Exit]",
+        Assert.Contains("Coins: 7 | Crystals: 3 | [Start game] | [Upgrades] | [Exit]",
             Start("coins=7", "crys1=1", "crys3=1", "crys4=1"));
         Assert.Contains("[1]", Run("click Start game"));
         Assert.Contains("[Start game]", Run("click Back"));
@@ -166,7 +166,7 @@ public class JobTests
 
     // 7. Crystals
     [Fact]
-    public void TakenCrystalIsSavedAndMenuCountsTheFirstThree()
+    public void TakenCrystalIsSavedAndMenuCountsIt()
     {
         Level(1);
         Run("enter Player Crystal1", "enter Crystal4 Player");
@@ -174,7 +174,7 @@ public class JobTests
         Assert.Null(GameObject.Find("Crystal4"));
         Assert.Equal(3, Engine.objects.Count(o => o.name == "Crystal"));
         Assert.Equal(1, PlayerPrefs.GetInt("crys4"));
-        Assert.Contains("Crystals: 1", Run("key Escape", "click Exit"));
+        Assert.Contains("Crystals: 2", Run("key Escape", "click Exit"));
     }
 
     [Fact]
@@ -249,6 +249,12 @@ public class JobTests
         Assert.Equal(-5f, At("Door2").position.y);
         Run("enter Player SmallPad");
         Assert.Equal(0f, At("Door2").position.y);
+        // Drift after four turns may leave an angle just below 360.
+        Quaternion drifted = At("Turner2").localRotation;
+        drifted.eulerAngles = new Vector3(0, -0.01f, 0);
+        At("Turner2").localRotation = drifted;
+        Run("wait 0.02");
+        Assert.Equal(-5f, At("Door2").position.y);
     }
 
     // 12. Spinners
