@@ -13,25 +13,22 @@ public class BoxMove : MonoBehaviour {
 						// dvig's local position is compared with the box's world position, so the
 						// two only match when dvig's parent sits at the origin.
 						if (dvig.transform.localPosition.x > transform.position.x + 0.93f) {
-							float r = transform.position.x - 0.01f;
 							Vector3 up = transform.position;
-                            up.x = r;
+							up.x -= 0.01f;
 							transform.position = up;
 						}
 					}
 		if (other.collider.tag == "Player") {
 						if (dvig.transform.localPosition.x < transform.position.x - 0.93f) {
-							float r = transform.position.x + 0.01f;
 							Vector3 up = transform.position;
-                            up.x = r;
+							up.x += 0.01f;
 							transform.position = up;
 						}
 					}
 		if (other.collider.tag == "Player") {
 						if (dvig.transform.localPosition.z > transform.position.z + 0.93f) {
-							float r = transform.position.z - 0.01f;
 							Vector3 up = transform.position;
-                            up.z = r;
+							up.z -= 0.01f;
 							transform.position = up;
 						}
 					}
@@ -39,9 +36,8 @@ public class BoxMove : MonoBehaviour {
 						// The X and Z checks run independently, so a diagonal offset moves the box
 						// on both axes in the same step.
 						if (dvig.transform.localPosition.z < transform.position.z - 0.93f) {
-							float r = transform.position.z + 0.01f;
 							Vector3 up = transform.position;
-                            up.z = r;
+							up.z += 0.01f;
 							transform.position = up;
 						}
 					}

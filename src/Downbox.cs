@@ -7,9 +7,8 @@ public class Downbox : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay (Collider other) {
 		if (other.collider.tag == "Player") {
-			float r = -0.065f;
 			Vector3 up = transform.localPosition;
-            up.y = r;
+			up.y = -0.065f;
 			transform.localPosition = up;
 		}
 	}

@@ -10,17 +10,15 @@ public class OpenDoor : MonoBehaviour {
 		// when both angles are 0.
 		if (Mathf.RoundToInt (ob1.transform.localRotation.eulerAngles.y) % 360 == 0) {
 			if (Mathf.RoundToInt (ob2.transform.localRotation.eulerAngles.y) % 360 == 0) {
-				int r = -5;
 				Vector3 up = gameObject.transform.localPosition;
-                up.y = r;
+				up.y = -5;
 				gameObject.transform.localPosition = up;
 				return;
 			}
 		}
 		// Whenever either angle is not 0, the object is put back at y 0.
-		int q = 0;
 		Vector3 p = gameObject.transform.localPosition;
-        p.y = q;
+		p.y = 0;
 		gameObject.transform.localPosition = p;
 	}
 }

@@ -4,9 +4,8 @@ public class Puzzle : MonoBehaviour {
 	void OnTriggerStay (Collider other) {
 		// Both the player and the object named "Boxx" press the plate down to -0.065.
 		if (other.collider.tag == "Player" || other.collider.name == "Boxx" ) {
-			float r = -0.065f;
 			Vector3 up = transform.localPosition;
-            up.y = r;
+			up.y = -0.065f;
 			transform.localPosition = up;
 		}
 	}
@@ -15,9 +14,8 @@ public class Puzzle : MonoBehaviour {
 		if (other.collider.tag == "Player" || other.collider.name == "Boxx" ) {
 			// Raising the plate to 0.06 when something leaves puts it above the 0.05 threshold
 			// that Puzzle1 checks.
-			float r = 0.06f;
 			Vector3 up = transform.localPosition;
-            up.y = r;
+			up.y = 0.06f;
 			transform.localPosition = up;
 		}
 	}

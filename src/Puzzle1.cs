@@ -7,14 +7,12 @@ public class Puzzle1 : MonoBehaviour {
 	void Update () {
 		// The object sits at y 0 while plu1 is raised and drops to -5 while plu1 is pressed.
 		if (plu1.transform.localPosition.y >= 0.05f) {
-			int r = 0;
 			Vector3 up = gameObject.transform.localPosition;
-            up.y = r;
+			up.y = 0;
 			gameObject.transform.localPosition = up;
 		} else {
-			int r = -5;
 			Vector3 up = gameObject.transform.localPosition;
-            up.y = r;
+			up.y = -5;
 			gameObject.transform.localPosition = up;
 		}
 	}
