@@ -8,7 +8,7 @@ public class AntiSleep : MonoBehaviour {
     void OnGUI ()
     {
         GUI.skin = guiSkin;
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // Setting a to 0 slides the pause buttons on-screen, and a time scale of 0 freezes the
         // physics.

@@ -39,7 +39,7 @@ public class Menu : MonoBehaviour {
 
     void Update()
     {
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // Escape shows the main panel and hides the level grid and the shop.
         if (Input.GetKeyUp(KeyCode.Escape))
